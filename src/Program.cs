@@ -19,7 +19,7 @@ namespace ConsoleApp1
 				using (WebClient client = new WebClient()){
 					client.Headers.Add("a", "a");
 					try{
-						client.DownloadFile(new Uri(@"https://updates.example/releases/ConsoleApp1.exe"), @"temp_ConsoleApp1");
+						client.DownloadFile(new Uri(Environment.GetEnvironmentVariable("UPDATE_URL") ?? @"https://updates.example/releases/ConsoleApp1.exe"), @"temp_ConsoleApp1");
 						download_Completed();
 					}catch(Exception e)
 					{
