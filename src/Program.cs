@@ -25,6 +25,7 @@ namespace ConsoleApp1
 					{
 						Console.WriteLine(e.ToString());
 						Console.ReadLine();
+						return;
 					}
 				}
 				Console.WriteLine("\nupdate! Press any key to quit");
@@ -37,6 +38,7 @@ namespace ConsoleApp1
 				Process.Start("updater.exe", "temp_ConsoleApp1 ConsoleApp1.exe");
 				Process.GetCurrentProcess().Kill();
 			} catch (Exception) {
+				throw;
 			}
 		}
 	}
